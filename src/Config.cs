@@ -91,7 +91,7 @@ namespace BravaTec
         /// <summary>
         /// Background image path
         /// </summary>
-        string m_BackgroundImage = BravaTec.Helper.executablePath + @"gfx\Wallpaper.jpg";
+        string m_BackgroundImage = BravaTec.Helper.executablePath + "gfx/Wallpaper.jpg";
         public string BackgroundImage { get { return m_BackgroundImage; } set { m_BackgroundImage = value; } }
 
         int[] m_WeatherForeColor = new int[] { 160, 160, 160 };

@@ -144,10 +144,10 @@ namespace BravaTec
 
 
         /// <summary>
-        /// Ends with a backslash, so file names can be appended directly, e.g. executablePath +
+        /// Ends with a slash, so file names can be appended directly, e.g. executablePath +
         /// "config.mg".
         /// </summary>
-        internal static string executablePath = string.Format("{0}\\", System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase));
+        internal static string executablePath = string.Format("{0}/", System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location));
 
         internal static Config configuration = null;
 

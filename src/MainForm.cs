@@ -563,6 +563,7 @@ namespace BravaTec
             this.KeyPreview = true;
             this.Location = new System.Drawing.Point(0, 0);
             this.Name = "MainForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.MainForm_Load);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainForm_MouseDown);
@@ -621,17 +622,17 @@ namespace BravaTec
 
             // Start-up paths (arrow "n", icon "0") are used until LoadData replaces them with the
             // real ones.
-            windImagePath = string.Format("{0}gfx\\wind_{1}.png", Helper.executablePath, "n");
-            windImageDayPath = string.Format("{0}gfx\\wind_{1}.png", Helper.executablePath, "n");
-            windImageNightPath = string.Format("{0}gfx\\wind_{1}.png", Helper.executablePath, "n");
+            windImagePath = string.Format("{0}gfx/wind_{1}.png", Helper.executablePath, "n");
+            windImageDayPath = string.Format("{0}gfx/wind_{1}.png", Helper.executablePath, "n");
+            windImageNightPath = string.Format("{0}gfx/wind_{1}.png", Helper.executablePath, "n");
 
             // Throws if the configured background image cannot be opened. This bitmap is kept for
             // the life of the form and drawn on every paint.
             background = (Bitmap)new Bitmap(Helper.configuration.BackgroundImage);
             this.miUpdate.Text = "Update(" + Helper.configuration.Cities[0].City + ")";
-            currentImagePath = String.Format("{0}icons\\{1}\\0.png", Helper.executablePath, Helper.configuration.Icons);
-            currentTodayImagePath = String.Format("{0}icons\\{1}\\0.png", Helper.executablePath, Helper.configuration.Icons);
-            currentTonightImagePath = String.Format("{0}icons\\{1}\\0.png", Helper.executablePath, Helper.configuration.Icons);
+            currentImagePath = String.Format("{0}icons/{1}/0.png", Helper.executablePath, Helper.configuration.Icons);
+            currentTodayImagePath = String.Format("{0}icons/{1}/0.png", Helper.executablePath, Helper.configuration.Icons);
+            currentTonightImagePath = String.Format("{0}icons/{1}/0.png", Helper.executablePath, Helper.configuration.Icons);
 
             this.overlayIndexShow = new TransparentLabel();
             this.overlayIndexShow.Enabled = false;
@@ -713,6 +714,10 @@ namespace BravaTec
 
             scrollDays.ForeColor = Config.ConvertArrayToColor(Helper.configuration.LeftScroll.ForeColor);
             scrollCities.ForeColor = Config.ConvertArrayToColor(Helper.configuration.RightScroll.ForeColor);
+            scrollDays.SelectedColor = Config.ConvertArrayToColor(Helper.configuration.LeftScroll.SelectedColor);
+            scrollCities.SelectedColor = Config.ConvertArrayToColor(Helper.configuration.RightScroll.SelectedColor);
+            scrollDays.ShowSummary = Helper.configuration.LeftScroll.ShowSummary;
+            scrollCities.ShowSummary = Helper.configuration.RightScroll.ShowSummary;
 
             this.SetForeColor(this.lblForecastDayCondition);
             this.SetForeColor(this.lblForecastDayText);
@@ -874,19 +879,19 @@ namespace BravaTec
                     currentWeatherImage = MGBitmap.From(currentImagePath);
                     currentWeatherImage = currentWeatherImage.GetThumbnail(110, 110);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(14, 32, 110, 110),
-                            new Rectangle(14, 32, 110, 110));
+                            new Rectangle(0, 0, 110, 110));
 
                     currentWeatherImage = MGBitmap.From(currentTodayImagePath);
                     currentWeatherImage = currentWeatherImage.GetThumbnail(70, 70);                    
-                    currentWeatherImage.Draw(e.Graphics, new Rectangle(14, 189, 70, 70), new Rectangle(14, 189, 70, 70));
+                    currentWeatherImage.Draw(e.Graphics, new Rectangle(14, 189, 70, 70), new Rectangle(0, 0, 70, 70));
                     currentWeatherImage = MGBitmap.From(currentTonightImagePath);
                     currentWeatherImage = currentWeatherImage.GetThumbnail(70, 70);                    
-                    currentWeatherImage.Draw(e.Graphics, new Rectangle(156, 189, 70, 70), new Rectangle(156, 189, 70, 70));
+                    currentWeatherImage.Draw(e.Graphics, new Rectangle(156, 189, 70, 70), new Rectangle(0, 0, 70, 70));
 
                     currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(windImagePath);
                     currentWeatherImage = currentWeatherImage.GetThumbnail(50, 50);                    
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(96, 167, 50, 50),
-                                             new Rectangle(96, 167, 50, 50));
+                                             new Rectangle(0, 0, 50, 50));
                 }
                 else
                 {
@@ -895,22 +900,22 @@ namespace BravaTec
                     currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(currentTodayImagePath);
                     currentWeatherImage = currentWeatherImage.GetThumbnail(100, 100);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(14, 48, 100, 100),
-                                             new Rectangle(14, 48, 100, 100));
+                                             new Rectangle(0, 0, 100, 100));
 
                     currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(currentTonightImagePath);
                     currentWeatherImage = currentWeatherImage.GetThumbnail(100, 100);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(126, 186, 100, 100),
-                                             new Rectangle(126, 186, 100, 100));
+                                             new Rectangle(0, 0, 100, 100));
 
                     currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(windImageDayPath);
                     currentWeatherImage = currentWeatherImage.GetThumbnail(42, 42);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(120, 105, 42, 42),
-                                             new Rectangle(120, 105, 42, 42));
+                                             new Rectangle(0, 0, 42, 42));
 
                     currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(windImageNightPath);
                     currentWeatherImage = currentWeatherImage.GetThumbnail(42, 42);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(78, 243, 42, 42),
-                                             new Rectangle(78, 243, 42, 42));
+                                             new Rectangle(0, 0, 42, 42));
                 }
                 currentWeatherImage.Dispose();
             }
@@ -986,13 +991,13 @@ namespace BravaTec
                
                 lblCity.Text = WeatherProvider.weather.Local.City;
 
-                this.currentImagePath = String.Format("{0}icons\\{1}\\{2}.png", Helper.executablePath, Helper.configuration.Icons, WeatherProvider.weather.CurrentCondition.WeatherIcon);
-                this.currentTodayImagePath = String.Format("{0}icons\\{1}\\{2}.png", Helper.executablePath, Helper.configuration.Icons, WeatherProvider.weather.ForecastDays[0].DayTime.WeatherIcon);
-                this.currentTonightImagePath = String.Format("{0}icons\\{1}\\{2}.png", Helper.executablePath, Helper.configuration.Icons, WeatherProvider.weather.ForecastDays[0].NightTime.WeatherIcon);
+                this.currentImagePath = String.Format("{0}icons/{1}/{2}.png", Helper.executablePath, Helper.configuration.Icons, WeatherProvider.weather.CurrentCondition.WeatherIcon);
+                this.currentTodayImagePath = String.Format("{0}icons/{1}/{2}.png", Helper.executablePath, Helper.configuration.Icons, WeatherProvider.weather.ForecastDays[0].DayTime.WeatherIcon);
+                this.currentTonightImagePath = String.Format("{0}icons/{1}/{2}.png", Helper.executablePath, Helper.configuration.Icons, WeatherProvider.weather.ForecastDays[0].NightTime.WeatherIcon);
 
-                // The arrow file name is the direction in lower case: "NE" loads gfx\wind_ne.png.
+                // The arrow file name is the direction in lower case: "NE" loads gfx/wind_ne.png.
                 // That file must exist for OnPaint.
-                this.windImagePath = String.Format("{0}gfx\\wind_{1}.png", Helper.executablePath, WeatherProvider.weather.CurrentCondition.WindDirection.ToLower());
+                this.windImagePath = String.Format("{0}gfx/wind_{1}.png", Helper.executablePath, WeatherProvider.weather.CurrentCondition.WindDirection.ToLower());
             }
             else
             {
@@ -1019,11 +1024,11 @@ namespace BravaTec
                 lblForecastNightWindSpeed.Text = string.Format("{0}{1}", Math.Floor(double.Parse(selectedForecast.NightTime.WindSpeed) * 3.6), (Helper.configuration.IsMetric ? "km/h" : "mph"));
                 lblForecastSunsetSunrise.Text = string.Format("Sunrise: {0} Sunset: {1}", selectedForecast.Sunrise, selectedForecast.Sunset) ;
 
-                this.currentTodayImagePath = String.Format("{0}icons\\{1}\\{2}.png", Helper.executablePath, Helper.configuration.Icons, selectedForecast.DayTime.WeatherIcon);
-                this.currentTonightImagePath = String.Format("{0}icons\\{1}\\{2}.png", Helper.executablePath, Helper.configuration.Icons, selectedForecast.NightTime.WeatherIcon);
+                this.currentTodayImagePath = String.Format("{0}icons/{1}/{2}.png", Helper.executablePath, Helper.configuration.Icons, selectedForecast.DayTime.WeatherIcon);
+                this.currentTonightImagePath = String.Format("{0}icons/{1}/{2}.png", Helper.executablePath, Helper.configuration.Icons, selectedForecast.NightTime.WeatherIcon);
 
-                this.windImageDayPath = String.Format("{0}gfx\\wind_{1}.png", Helper.executablePath, selectedForecast.DayTime.WindDirection.ToLower());
-                this.windImageNightPath = String.Format("{0}gfx\\wind_{1}.png", Helper.executablePath, selectedForecast.NightTime.WindDirection.ToLower());
+                this.windImageDayPath = String.Format("{0}gfx/wind_{1}.png", Helper.executablePath, selectedForecast.DayTime.WindDirection.ToLower());
+                this.windImageNightPath = String.Format("{0}gfx/wind_{1}.png", Helper.executablePath, selectedForecast.NightTime.WindDirection.ToLower());
             }
             this.scrollCities.ResetAnimation();
             this.scrollCities.Update();
@@ -1096,7 +1101,7 @@ namespace BravaTec
             this.scrollCities.Refresh();
             this.days.Clear();
             this.days.Add("Current");
-            WeatherProvider.weather.ForecastDays.ForEach(day => this.days.Add(day.ShortDay));
+            WeatherProvider.weather.ForecastDays.ForEach(day => this.days.Add(string.Format("{0}({1})", day.ShortDay, day.ObservationDate)));
             this.scrollDays.values = this.days.ToArray();
             this.scrollDays.ResetAnimation();
             this.scrollDays.Update();
@@ -1169,13 +1174,14 @@ namespace BravaTec
 
         #region Natural Events of Picture
         /// <summary>
-        /// A downward drag of 200 px or more from the press point exits. These coordinates are
-        /// relative to the form, while lblDay stores its own in the same mouseStart field.
+        /// A downward drag of 200 px or more from the press point exits. A move with no button
+        /// down is a mouse passing over, not a drag. These coordinates are relative to the form,
+        /// while lblDay stores its own in the same mouseStart field.
         /// </summary>
         private void MainForm_MouseMove(object sender, MouseEventArgs e)
         {
             var delta = e.Y - this.mouseStart.Y;
-            if (delta >= 200)
+            if (delta >= 200 && e.Button != MouseButtons.None)
                 this.ExitApplication();
         }
         #endregion
@@ -1188,12 +1194,12 @@ namespace BravaTec
 
         /// <summary>
         /// A rightward drag of 100 px or more across the day label reloads the weather, measured in
-        /// the label's coordinates from its own MouseDown.
+        /// the label's coordinates from its own MouseDown, with a button down.
         /// </summary>
         private void lblDay_MouseMove(object sender, MouseEventArgs e)
         {
             var delta = e.X - this.mouseStart.X;
-            if (delta >= 100)
+            if (delta >= 100 && e.Button != MouseButtons.None)
                 this.UpdateData();
         }
         #endregion

@@ -852,6 +852,7 @@ namespace BravaTec
             this.Location = new System.Drawing.Point(0, 0);
             this.MinimizeBox = false;
             this.Name = "SettingsDialogTabbed";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Settings";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.SettingsDialogTabbed_Load);
@@ -942,10 +943,10 @@ namespace BravaTec
             this.ForeColor = parent.ForeColor;
             this.BackColor = parent.BackColor;
 
-            this.btnClose.Image = BravaTec.Controls.AlphaPng.AlphaImage.CreateFromFile(Helper.executablePath + @"\gfx\exit.png");
-            this.btnDeleteCity.Image = BravaTec.Controls.AlphaPng.AlphaImage.CreateFromFile(Helper.executablePath + @"gfx\delete.png");
-            this.btnSearch.Image = BravaTec.Controls.AlphaPng.AlphaImage.CreateFromFile(Helper.executablePath + @"gfx\search.png");
-            this.btnAddSelectedCityToWeatherLocation.Image = BravaTec.Controls.AlphaPng.AlphaImage.CreateFromFile(Helper.executablePath + @"gfx\add.png");
+            this.btnClose.Image = BravaTec.Controls.AlphaPng.AlphaImage.CreateFromFile(Helper.executablePath + @"/gfx/exit.png");
+            this.btnDeleteCity.Image = BravaTec.Controls.AlphaPng.AlphaImage.CreateFromFile(Helper.executablePath + @"gfx/delete.png");
+            this.btnSearch.Image = BravaTec.Controls.AlphaPng.AlphaImage.CreateFromFile(Helper.executablePath + @"gfx/search.png");
+            this.btnAddSelectedCityToWeatherLocation.Image = BravaTec.Controls.AlphaPng.AlphaImage.CreateFromFile(Helper.executablePath + @"gfx/add.png");
 
             this.btnSearch.Focus();
 
@@ -1061,7 +1062,7 @@ namespace BravaTec
             // for the directories found in the search folder, pull out their names and put them into the icon list
             for (int i = 0; i < dirs.Length; i++)
             {
-                string key = dirs[i].Substring(dirs[i].LastIndexOf(@"\") + 1);
+                string key = System.IO.Path.GetFileName(dirs[i]);
                 this.cbIcons.Items.Add(key);
             }
         }
@@ -1070,6 +1071,7 @@ namespace BravaTec
         {
             this.LoadStoreIconDirectory();
             this.LoadCurrentSettings();
+            this.LoadCurrentValues();
             this.LoadCities();
         }
 
@@ -1182,7 +1184,15 @@ namespace BravaTec
             this.pnlRightScrollForeColor.BackColor = Config.ConvertArrayToColor(Helper.configuration.RightScroll.ForeColor);
             this.pnlRightScrollSelectedColor.BackColor = Config.ConvertArrayToColor(Helper.configuration.RightScroll.SelectedColor);
             this.pnlShadowColor.BackColor = Config.ConvertArrayToColor(Helper.configuration.ShadowColor);
+            this.pnlOverlayBackcolor.BackColor = Config.ConvertArrayToColor(Helper.configuration.Overlay.BackColor);
+        }
 
+        /// <summary>
+        /// Loaded once, at Load: a colour pick reloads only the colour panels above, so what is
+        /// typed or chosen here stays until the close handler saves it.
+        /// </summary>
+        private void LoadCurrentValues()
+        {
             this.txtBackgroundPath.Text =Helper.configuration.BackgroundImage;
             this.cbIsMetric.Checked = Helper.configuration.IsMetric;
             this.cbIcons.SelectedItem = Helper.configuration.Icons;
@@ -1193,7 +1203,6 @@ namespace BravaTec
             this.txtLeftFontName.Text = Helper.configuration.LeftScroll.FontName;
             this.txtRightFontName.Text = Helper.configuration.RightScroll.FontName;
             this.txtOverlayFontName.Text = Helper.configuration.Overlay.FontName;
-            this.pnlOverlayBackcolor.BackColor = Config.ConvertArrayToColor(Helper.configuration.Overlay.BackColor);
             this.cbOverlayUseParentBackground.Checked = Helper.configuration.Overlay.UseParentBackground;
             this.txtOverlayBackgroundImagePath.Text = Helper.configuration.Overlay.Background;
         }

@@ -25,9 +25,9 @@ namespace BravaTec {
         /// </summary>
         internal static bool LoadWeather(bool isUpdate) {
             // The cache name is the location code with '|' removed, e.g. "ab|12" gives
-            // data\cache_ab12.mg. An existing file is used whatever its age. isUpdate forces a
+            // data/cache_ab12.mg. An existing file is used whatever its age. isUpdate forces a
             // network fetch.
-            if (File.Exists(string.Format("{0}\\data\\cache_{1}.mg",Helper.executablePath,Helper.configuration.LocationCode.Replace("|",""))) && !isUpdate) {
+            if (File.Exists(string.Format("{0}/data/cache_{1}.mg",Helper.executablePath,Helper.configuration.LocationCode.Replace("|",""))) && !isUpdate) {
                 Deserialize();
                 return true;
             } else {
@@ -133,7 +133,7 @@ namespace BravaTec {
 
         static void Serialize() {
             // FileMode.Create overwrites any existing cache. The data folder must already exist.
-            using (FileStream stream = new FileStream(string.Format("{0}\\data\\cache_{1}.mg", Helper.executablePath, Helper.configuration.LocationCode.Replace("|","")), FileMode.Create)) {
+            using (FileStream stream = new FileStream(string.Format("{0}/data/cache_{1}.mg", Helper.executablePath, Helper.configuration.LocationCode.Replace("|","")), FileMode.Create)) {
                 System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(WeatherData));
                 serializer.Serialize(stream, weather);
                 stream.Close();
@@ -142,7 +142,7 @@ namespace BravaTec {
 
         static void Deserialize() {
             // FileMode.Open throws if the file was removed after the Exists check.
-            using (FileStream stream = new FileStream(string.Format("{0}\\data\\cache_{1}.mg", Helper.executablePath, Helper.configuration.LocationCode.Replace("|","")), FileMode.Open)) {
+            using (FileStream stream = new FileStream(string.Format("{0}/data/cache_{1}.mg", Helper.executablePath, Helper.configuration.LocationCode.Replace("|","")), FileMode.Open)) {
                 System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(WeatherData));
                 weather = (WeatherData)serializer.Deserialize(stream);
                 stream.Close();
@@ -154,7 +154,7 @@ namespace BravaTec {
         /// error.
         /// </summary>
         internal static void DeleteCachedFile() {
-            File.Delete(string.Format("{0}\\data\\cache_{1}.mg", Helper.executablePath, Helper.configuration.LocationCode.Replace("|","")));
+            File.Delete(string.Format("{0}/data/cache_{1}.mg", Helper.executablePath, Helper.configuration.LocationCode.Replace("|","")));
         }
         #endregion
     }

@@ -120,11 +120,13 @@ namespace BravaTec.Controls.AlphaPng
 
         /// <summary>
         /// Subscribes to the new parent's paint and pointer events, which drive all drawing and
-        /// input for this control.
+        /// input for this control. Removal from the parent, as in Dispose, leaves none to join.
         /// </summary>
         protected override void OnParentChanged(EventArgs e)
         {
             base.OnParentChanged(e);
+            if (Parent == null)
+                return;
             Parent.Paint += new PaintEventHandler(Parent_Paint);
             Parent.Click += new EventHandler(Parent_Click);
             Parent.MouseUp += new MouseEventHandler(Parent_MouseUp);

@@ -46,11 +46,12 @@ namespace BravaTec.Controls.AlphaPng {
         }
 
         /// <summary>
-        /// Every call creates a new factory instance from this class id. None is kept between
-        /// loads.
+        /// Every call creates a new factory instance. None is kept between loads. The handheld's
+        /// COM class 327ABDA8-072B-11D3-9D7B-0000F81EF32E can't be had here, so this is the
+        /// System.Drawing stand-in from stubs/.
         /// </summary>
         private static IImagingFactory CreateIImagingFactory() {
-            return (IImagingFactory)(Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("327ABDA8-072B-11D3-9D7B-0000F81EF32E"))));
+            return new ImagingFactory();
         }
 
         /// <summary>
