@@ -139,6 +139,7 @@ namespace BravaTec
             this.lbResults.Items.Clear();
             this.cities.Clear();
             Helper.SearchCity(this.txtSearch.Text.Trim().ToLower(), this.lbResults, ref cities);
+            this.txtSearch.Text = string.Empty;
             Cursor.Current = Cursors.Default;
         }
 

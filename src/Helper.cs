@@ -193,8 +193,12 @@ namespace BravaTec
         public static Bitmap GetScreenshot(Graphics gx, Rectangle rect) {
             Bitmap bmp = new Bitmap(rect.Width, rect.Height);
             Graphics bmpGx = Graphics.FromImage(bmp);
-            BitBlt(bmpGx.GetHdc(), 0, 0, rect.Width, rect.Height, gx.GetHdc(),
+            IntPtr hdc = bmpGx.GetHdc(), hdcSrc = gx.GetHdc();
+            BitBlt(hdc, 0, 0, rect.Width, rect.Height, hdcSrc,
             rect.Left, rect.Top, 13369376);
+            // Both device contexts go back before either Graphics is used or disposed again.
+            gx.ReleaseHdc(hdcSrc);
+            bmpGx.ReleaseHdc(hdc);
             bmpGx.Dispose();
             return bmp;
 

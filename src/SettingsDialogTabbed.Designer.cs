@@ -1203,6 +1203,7 @@ namespace BravaTec
             this.txtLeftFontName.Text = Helper.configuration.LeftScroll.FontName;
             this.txtRightFontName.Text = Helper.configuration.RightScroll.FontName;
             this.txtOverlayFontName.Text = Helper.configuration.Overlay.FontName;
+            this.nudBorderWidth.Value = Helper.configuration.Overlay.BorderWidth;
             this.cbOverlayUseParentBackground.Checked = Helper.configuration.Overlay.UseParentBackground;
             this.txtOverlayBackgroundImagePath.Text = Helper.configuration.Overlay.Background;
         }
