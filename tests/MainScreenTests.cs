@@ -97,7 +97,7 @@ namespace BravaTec.Tests
             using (var form = Start())
             {
                 var lblDay = Find<Control>(form, "lblDay");
-                int before = Requests("weather_data.asp", 1);
+                int before = Requests("weather_data.asp");
 
                 form.ContextMenu.MenuItems[0].PerformClick();
                 Assert.Equal(before + 1, Requests("weather_data.asp", before + 1));

@@ -63,19 +63,20 @@ namespace BravaTec.Tests
         }
 
         /// <summary>
-        /// How many requests for path the stand-in has logged, waiting a little for one more than
-        /// before where it is expected.
+        /// How many requests for path the stand-in has logged, waiting up to two seconds for
+        /// atLeast, and a little more for a log line still on its way.
         /// </summary>
         protected static int Requests(string path, int atLeast = 0)
         {
-            for (int i = 0; ; i++)
-            {
-                int count;
-                lock (log) count = log.Count(line => line.Contains(path));
-                if (count >= atLeast || i == 40)
-                    return count;
+            for (int i = 0; i < 40 && Logged(path) < atLeast; i++)
                 Thread.Sleep(50);
-            }
+            Thread.Sleep(100);
+            return Logged(path);
+        }
+
+        static int Logged(string path)
+        {
+            lock (log) return log.Count(line => line.Contains(path));
         }
 
         /// <summary>

@@ -35,11 +35,11 @@ namespace BravaTec.Tests
         public void AnUpdateFetchesAfreshAndAnUnknownCodeGivesFalse()
         {
             SaveConfig(Istanbul, "Istanbul");
+            int before = Requests("weather_data.asp");
             WeatherProvider.LoadWeather(false);
-            int before = Requests("weather_data.asp", 1);
 
             Assert.True(WeatherProvider.LoadWeather(true));
-            Assert.Equal(before + 1, Requests("weather_data.asp", before + 1));
+            Assert.Equal(before + 2, Requests("weather_data.asp", before + 2));
 
             Helper.configuration.LocationCode = "EUR|XX|NOWHERE";
             Assert.False(WeatherProvider.LoadWeather(false));
