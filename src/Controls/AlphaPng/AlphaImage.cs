@@ -58,7 +58,10 @@ namespace BravaTec.Controls.AlphaPng {
         /// Renders a <see cref="AlphaImage"/> onto the specified surface.
         /// </summary>
         public void Draw(Graphics surface, Rectangle destination) {
-            // The device context must be released before the Graphics object is used again.
+            // What surface has drawn so far is flushed first: Mono's GetHdc does not, and would
+            // let it cover the image. The device context must be released before the Graphics
+            // object is used again.
+            surface.Flush();
             IntPtr hdc = surface.GetHdc();
 
             this._image.Draw(hdc, ref destination, IntPtr.Zero);
