@@ -320,6 +320,7 @@ namespace BravaTec
             // 
             // btnChooseShadowColor
             // 
+            this.btnChooseShadowColor.Enabled = false;
             this.btnChooseShadowColor.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
             this.btnChooseShadowColor.Location = new System.Drawing.Point(199, 131);
             this.btnChooseShadowColor.Name = "btnChooseShadowColor";
@@ -358,7 +359,7 @@ namespace BravaTec
             this.cbShadowEffect.Size = new System.Drawing.Size(115, 20);
             this.cbShadowEffect.TabIndex = 25;
             this.cbShadowEffect.Text = "Shadow Effect";
-            this.cbShadowEffect.CheckStateChanged += new System.EventHandler(this.cbShadowEffect_CheckStateChanged);
+            this.cbShadowEffect.CheckedChanged += new System.EventHandler(this.cbShadowEffect_CheckStateChanged);
             // 
             // btnChooseForeColor
             // 
@@ -499,7 +500,7 @@ namespace BravaTec
             this.cbShowLeftScrollSummary.Size = new System.Drawing.Size(111, 17);
             this.cbShowLeftScrollSummary.TabIndex = 90;
             this.cbShowLeftScrollSummary.Text = "Show summary";
-            this.cbShowLeftScrollSummary.CheckStateChanged += new System.EventHandler(this.cbShowLeftScrollSummary_CheckStateChanged);
+            this.cbShowLeftScrollSummary.CheckedChanged += new System.EventHandler(this.cbShowLeftScrollSummary_CheckStateChanged);
             // 
             // btnChooseLeftScrollForeColor
             // 
@@ -589,7 +590,7 @@ namespace BravaTec
             this.cbShowRightScrollSummary.Size = new System.Drawing.Size(111, 17);
             this.cbShowRightScrollSummary.TabIndex = 97;
             this.cbShowRightScrollSummary.Text = "Show summary";
-            this.cbShowRightScrollSummary.CheckStateChanged += new System.EventHandler(this.cbShowRightScrollSummary_CheckStateChanged);
+            this.cbShowRightScrollSummary.CheckedChanged += new System.EventHandler(this.cbShowRightScrollSummary_CheckStateChanged);
             // 
             // btnChooseRightScrollForeColor
             // 
@@ -657,7 +658,7 @@ namespace BravaTec
             this.cbOverlayBackgroundImage.Name = "cbOverlayBackgroundImage";
             this.cbOverlayBackgroundImage.Size = new System.Drawing.Size(20, 20);
             this.cbOverlayBackgroundImage.TabIndex = 44;
-            this.cbOverlayBackgroundImage.CheckStateChanged += new System.EventHandler(this.cbOverlayBackgroundImage_CheckStateChanged);
+            this.cbOverlayBackgroundImage.CheckedChanged += new System.EventHandler(this.cbOverlayBackgroundImage_CheckStateChanged);
             // 
             // btnChooseOverlayBackgroundImage
             // 
@@ -695,7 +696,7 @@ namespace BravaTec
             this.cbOverlayBackColor.Name = "cbOverlayBackColor";
             this.cbOverlayBackColor.Size = new System.Drawing.Size(20, 20);
             this.cbOverlayBackColor.TabIndex = 39;
-            this.cbOverlayBackColor.CheckStateChanged += new System.EventHandler(this.cbOverlayBackColor_CheckStateChanged);
+            this.cbOverlayBackColor.CheckedChanged += new System.EventHandler(this.cbOverlayBackColor_CheckStateChanged);
             // 
             // label19
             // 
@@ -731,7 +732,7 @@ namespace BravaTec
             this.cbOverlayUseParentBackground.Size = new System.Drawing.Size(152, 20);
             this.cbOverlayUseParentBackground.TabIndex = 53;
             this.cbOverlayUseParentBackground.Text = "Use parent background";
-            this.cbOverlayUseParentBackground.CheckStateChanged += new System.EventHandler(this.cbOverlayUseParentBackground_CheckStateChanged);
+            this.cbOverlayUseParentBackground.CheckedChanged += new System.EventHandler(this.cbOverlayUseParentBackground_CheckStateChanged);
             // 
             // label18
             // 
@@ -1206,6 +1207,7 @@ namespace BravaTec
             this.nudBorderWidth.Value = Helper.configuration.Overlay.BorderWidth;
             this.cbOverlayUseParentBackground.Checked = Helper.configuration.Overlay.UseParentBackground;
             this.txtOverlayBackgroundImagePath.Text = Helper.configuration.Overlay.Background;
+            this.cbOverlayBackgroundImage.Checked = !string.IsNullOrEmpty(Helper.configuration.Overlay.Background);
         }
 
         void btnDeleteCity_Click(object sender, System.EventArgs e)

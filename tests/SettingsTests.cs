@@ -40,6 +40,54 @@ namespace BravaTec.Tests
         }
 
         [Fact]
+        public void TheDialogOpensOnTheSavedOverlayBackColourAndShadowChoiceAndASaveKeepsThem()
+        {
+            using (var form = Start())
+            {
+                Helper.configuration.Overlay.UseParentBackground = false;
+                Helper.configuration.Overlay.UseBackColor = true;
+                Helper.configuration.Overlay.BackColor = new[] { 255, 128, 0 };
+                using (var settings = new SettingsDialogTabbed(form))
+                {
+                    settings.Show();
+                    Assert.True(Find<Panel>(settings, "pnlBackgroundOptions").Enabled);
+                    Assert.True(Find<CheckBox>(settings, "cbOverlayBackColor").Checked);
+                    Assert.False(Find<Button>(settings, "btnChooseShadowColor").Enabled);
+                    Find<CheckBox>(settings, "cbShadowEffect").Checked = true;
+                    Assert.True(Find<Button>(settings, "btnChooseShadowColor").Enabled);
+                    Answering(DialogResult.Yes, () => Tap(Find<Control>(settings, "btnClose")));
+                }
+            }
+
+            Config.Deserialize();
+            Assert.False(Helper.configuration.Overlay.UseParentBackground);
+            Assert.True(Helper.configuration.Overlay.UseBackColor);
+            Assert.Equal(new[] { 255, 128, 0 }, Helper.configuration.Overlay.BackColor);
+            Assert.True(Helper.configuration.ShadowEffect);
+        }
+
+        [Fact]
+        public void TheDialogOpensOnTheSavedOverlayImageAndASaveKeepsIt()
+        {
+            using (var form = Start())
+            {
+                Helper.configuration.Overlay.UseParentBackground = false;
+                Helper.configuration.Overlay.Background = Helper.configuration.BackgroundImage;
+                using (var settings = new SettingsDialogTabbed(form))
+                {
+                    settings.Show();
+                    Assert.True(Find<CheckBox>(settings, "cbOverlayBackgroundImage").Checked);
+                    Assert.False(Find<CheckBox>(settings, "cbOverlayBackColor").Checked);
+                    Answering(DialogResult.Yes, () => Tap(Find<Control>(settings, "btnClose")));
+                }
+            }
+
+            Config.Deserialize();
+            Assert.Equal(Helper.configuration.BackgroundImage, Helper.configuration.Overlay.Background);
+            Assert.False(Helper.configuration.Overlay.UseBackColor);
+        }
+
+        [Fact]
         public void AColourPickStoresTheColourIntoItsSetting()
         {
             SaveConfig(Istanbul, "Istanbul");
