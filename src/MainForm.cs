@@ -983,9 +983,10 @@ namespace BravaTec
                 lblCurrentLow.Text = string.Format("L:{0}°{1}", WeatherProvider.weather.ForecastDays[0].DayTime.LowTemperature, (Helper.configuration.IsMetric ? "C" : "F"));
                 lblCurrentLowReal.Text = string.Format("RF:{0}°{1}", WeatherProvider.weather.ForecastDays[0].DayTime.RealFeelLow, (Helper.configuration.IsMetric ? "C" : "F"));
                 lblWindDirection.Text = WeatherProvider.weather.CurrentCondition.WindDirection;
-                // The parsed speed is multiplied by 3.6 and floored: 5.5 gives 19.8, shown as 19.
+                // The service answers in the configuration's units: a metric speed in m/s is
+                // multiplied by 3.6 and floored (5.5 gives 19.8, shown as 19), one in mph is floored.
                 // double.Parse throws on empty or non-numeric text.
-                lblWindSpeed.Text = string.Format("{0}{1}", Math.Floor(double.Parse(WeatherProvider.weather.CurrentCondition.WindSpeed) * 3.6), (Helper.configuration.IsMetric ? "km/h" : "mph"));
+                lblWindSpeed.Text = string.Format("{0}{1}", Math.Floor(double.Parse(WeatherProvider.weather.CurrentCondition.WindSpeed) * (Helper.configuration.IsMetric ? 3.6 : 1)), (Helper.configuration.IsMetric ? "km/h" : "mph"));
                 lblSunset.Text = string.Format("Sunset:{0}", WeatherProvider.weather.ForecastDays[0].Sunset);
                 lblSunrise.Text = string.Format("Sunrise:{0}", WeatherProvider.weather.ForecastDays[0].Sunrise);
                
@@ -1014,14 +1015,14 @@ namespace BravaTec
                 lblDay.Text = selectedForecast.DayCode;
                 lblForecastDayCondition.Text = selectedForecast.DayTime.ShortDesc;
                 lblForecastDayWindDirection.Text = selectedForecast.DayTime.WindDirection;
-                lblForecastDayWindSpeed.Text = string.Format("{0}{1}", Math.Floor(double.Parse(selectedForecast.DayTime.WindSpeed) * 3.6), (Helper.configuration.IsMetric ? "km/h" : "mph"));
+                lblForecastDayWindSpeed.Text = string.Format("{0}{1}", Math.Floor(double.Parse(selectedForecast.DayTime.WindSpeed) * (Helper.configuration.IsMetric ? 3.6 : 1)), (Helper.configuration.IsMetric ? "km/h" : "mph"));
                 lblForecastHighTemperature.Text = string.Format("High:{0}°{1}", selectedForecast.DayTime.HighTemperature, (Helper.configuration.IsMetric ? "C" : "F"));
                 lblForecastHighReal.Text = string.Format("Real Feel:{0}°{1}", selectedForecast.DayTime.RealFeelHigh, (Helper.configuration.IsMetric ? "C" : "F"));
                 lblForecastLowReal.Text = string.Format("Real Feel:{0}°{1}", selectedForecast.DayTime.RealFeelLow, (Helper.configuration.IsMetric ? "C" : "F"));
                 lblForecastLowTemperature.Text = string.Format("Low:{0}°{1}", selectedForecast.DayTime.LowTemperature, (Helper.configuration.IsMetric ? "C" : "F"));
                 lblForecastNightCondition.Text = selectedForecast.NightTime.ShortDesc;
                 lblForecastNightWindDirection.Text = selectedForecast.NightTime.WindDirection;
-                lblForecastNightWindSpeed.Text = string.Format("{0}{1}", Math.Floor(double.Parse(selectedForecast.NightTime.WindSpeed) * 3.6), (Helper.configuration.IsMetric ? "km/h" : "mph"));
+                lblForecastNightWindSpeed.Text = string.Format("{0}{1}", Math.Floor(double.Parse(selectedForecast.NightTime.WindSpeed) * (Helper.configuration.IsMetric ? 3.6 : 1)), (Helper.configuration.IsMetric ? "km/h" : "mph"));
                 lblForecastSunsetSunrise.Text = string.Format("Sunrise: {0} Sunset: {1}", selectedForecast.Sunrise, selectedForecast.Sunset) ;
 
                 this.currentTodayImagePath = String.Format("{0}icons/{1}/{2}.png", Helper.executablePath, Helper.configuration.Icons, selectedForecast.DayTime.WeatherIcon);

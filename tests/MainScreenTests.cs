@@ -111,6 +111,30 @@ namespace BravaTec.Tests
         }
 
         [Fact]
+        public void WindSpeedsShowInTheUnitsTheServiceAnswersIn()
+        {
+            SaveConfig(Istanbul, "Istanbul");
+            Helper.configuration.IsMetric = false;
+            Config.Serialize();
+            using (var form = new MainForm())
+            {
+                form.Show();
+                // The stand-in's Istanbul: 5.5 m/s now, 6.3 by day and 7.1 by night tomorrow.
+                Assert.Equal("12mph", Find<Control>(form, "lblWindSpeed").Text);
+                var days = Find<MGLetterScroll>(form, "scrollDay");
+                int cell = days.Height / days.values.Length;
+                Drag(days, new Point(5, cell * 2 + 1), new Point(5, cell * 2 + 1));
+                Assert.Equal("14mph", Find<Control>(form, "lblForecastDayWindSpeed").Text);
+                Assert.Equal("15mph", Find<Control>(form, "lblForecastNightWindSpeed").Text);
+
+                Helper.configuration.IsMetric = true;
+                Drag(days, new Point(5, 1), new Point(5, 1));
+                form.ContextMenu.MenuItems[0].PerformClick();
+                Assert.Equal("19km/h", Find<Control>(form, "lblWindSpeed").Text);
+            }
+        }
+
+        [Fact]
         public void ADragDownExitsAndAPassingMouseDoesNot()
         {
             SaveConfig(Istanbul, "Istanbul");
