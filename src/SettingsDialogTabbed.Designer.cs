@@ -1050,7 +1050,6 @@ namespace BravaTec
                 Config.Serialize();
             }
             
-            Config.Serialize();
 
             this.Close();
 
@@ -1238,8 +1237,8 @@ namespace BravaTec
             if (tcSettings.SelectedIndex == 1)
             {
                 this.lbCities.Focus();
-                this.lbCities.SelectedIndex = 0;
                 this.LoadCities();
+                this.lbCities.SelectedIndex = this.lbCities.Items.Count > 0 ? 0 : -1;
             }
         }
 

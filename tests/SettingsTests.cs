@@ -40,6 +40,21 @@ namespace BravaTec.Tests
         }
 
         [Fact]
+        public void CloseWithNoWritesNothing()
+        {
+            using (var form = Start())
+            using (var settings = new SettingsDialogTabbed(form))
+            {
+                settings.Show();
+                Find<CheckBox>(settings, "cbShowLeftScrollSummary").Checked = false;
+                Answering(DialogResult.No, () => Tap(Find<Control>(settings, "btnClose")));
+            }
+
+            Config.Deserialize();
+            Assert.True(Helper.configuration.LeftScroll.ShowSummary);
+        }
+
+        [Fact]
         public void TheDialogOpensOnTheSavedOverlayBackColourAndShadowChoiceAndASaveKeepsThem()
         {
             using (var form = Start())
@@ -115,6 +130,7 @@ namespace BravaTec.Tests
                 Find<TabControl>(settings, "tcSettings").SelectedIndex = 1;
                 var lbCities = Find<ListBox>(settings, "lbCities");
                 Assert.Equal(new[] { "Istanbul", "Parma", "Paris" }, lbCities.Items.Cast<string>());
+                Assert.Equal("Istanbul", lbCities.SelectedItem);
                 lbCities.SelectedItem = "Parma";
                 Tap(Find<Control>(settings, "btnDeleteCity"));
                 Assert.Equal(new[] { "Istanbul", "Paris" }, lbCities.Items.Cast<string>());
@@ -145,6 +161,8 @@ namespace BravaTec.Tests
                              Answering(DialogResult.OK, () => Tap(Find<Control>(settings, "btnClose"))));
                 Assert.Equal(0, tabs.SelectedIndex);
                 Assert.False(settings.IsDisposed);
+                tabs.SelectedIndex = 1;
+                Assert.Empty(lbCities.Items);
             }
         }
 
