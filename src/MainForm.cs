@@ -1195,13 +1195,17 @@ namespace BravaTec
 
         /// <summary>
         /// A rightward drag of 100 px or more across the day label reloads the weather, measured in
-        /// the label's coordinates from its own MouseDown, with a button down.
+        /// the label's coordinates from its own MouseDown, with a button down; the next 100 px of
+        /// the same drag count from where it reloaded.
         /// </summary>
         private void lblDay_MouseMove(object sender, MouseEventArgs e)
         {
             var delta = e.X - this.mouseStart.X;
             if (delta >= 100 && e.Button != MouseButtons.None)
+            {
                 this.UpdateData();
+                this.mouseStart = new Point(e.X, e.Y);
+            }
         }
         #endregion
 

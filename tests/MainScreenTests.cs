@@ -106,6 +106,7 @@ namespace BravaTec.Tests
                 Call(lblDay, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 150, 5, 0));
                 Call(lblDay, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
                 Call(lblDay, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 110, 5, 0));
+                Call(lblDay, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 130, 5, 0));
                 Assert.Equal(before + 2, Requests("weather_data.asp", before + 3));
             }
         }
