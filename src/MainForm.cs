@@ -876,20 +876,23 @@ namespace BravaTec
                 // them above lblWindSpeed.
                 if (scrollDays.Value == "Current")
                 {
-                    currentWeatherImage = MGBitmap.From(currentImagePath);
-                    currentWeatherImage = currentWeatherImage.GetThumbnail(110, 110);
+                    using (var image = MGBitmap.From(currentImagePath))
+                        currentWeatherImage = image.GetThumbnail(110, 110);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(14, 32, 110, 110),
                             new Rectangle(0, 0, 110, 110));
 
-                    currentWeatherImage = MGBitmap.From(currentTodayImagePath);
-                    currentWeatherImage = currentWeatherImage.GetThumbnail(70, 70);                    
+                    currentWeatherImage.Dispose();
+                    using (var image = MGBitmap.From(currentTodayImagePath))
+                        currentWeatherImage = image.GetThumbnail(70, 70);                    
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(14, 189, 70, 70), new Rectangle(0, 0, 70, 70));
-                    currentWeatherImage = MGBitmap.From(currentTonightImagePath);
-                    currentWeatherImage = currentWeatherImage.GetThumbnail(70, 70);                    
+                    currentWeatherImage.Dispose();
+                    using (var image = MGBitmap.From(currentTonightImagePath))
+                        currentWeatherImage = image.GetThumbnail(70, 70);                    
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(156, 189, 70, 70), new Rectangle(0, 0, 70, 70));
 
-                    currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(windImagePath);
-                    currentWeatherImage = currentWeatherImage.GetThumbnail(50, 50);                    
+                    currentWeatherImage.Dispose();
+                    using (var image = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(windImagePath))
+                        currentWeatherImage = image.GetThumbnail(50, 50);                    
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(96, 167, 50, 50),
                                              new Rectangle(0, 0, 50, 50));
                 }
@@ -897,23 +900,26 @@ namespace BravaTec
                 {
                     // Forecast layout: the day icon and day arrow sit left of their labels, and
                     // the night icon and night arrow sit right of theirs.
-                    currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(currentTodayImagePath);
-                    currentWeatherImage = currentWeatherImage.GetThumbnail(100, 100);
+                    using (var image = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(currentTodayImagePath))
+                        currentWeatherImage = image.GetThumbnail(100, 100);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(14, 48, 100, 100),
                                              new Rectangle(0, 0, 100, 100));
 
-                    currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(currentTonightImagePath);
-                    currentWeatherImage = currentWeatherImage.GetThumbnail(100, 100);
+                    currentWeatherImage.Dispose();
+                    using (var image = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(currentTonightImagePath))
+                        currentWeatherImage = image.GetThumbnail(100, 100);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(126, 186, 100, 100),
                                              new Rectangle(0, 0, 100, 100));
 
-                    currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(windImageDayPath);
-                    currentWeatherImage = currentWeatherImage.GetThumbnail(42, 42);
+                    currentWeatherImage.Dispose();
+                    using (var image = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(windImageDayPath))
+                        currentWeatherImage = image.GetThumbnail(42, 42);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(120, 105, 42, 42),
                                              new Rectangle(0, 0, 42, 42));
 
-                    currentWeatherImage = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(windImageNightPath);
-                    currentWeatherImage = currentWeatherImage.GetThumbnail(42, 42);
+                    currentWeatherImage.Dispose();
+                    using (var image = BravaTec.Controls.MGAlphaBitmap.MGBitmap.From(windImageNightPath))
+                        currentWeatherImage = image.GetThumbnail(42, 42);
                     currentWeatherImage.Draw(e.Graphics, new Rectangle(78, 243, 42, 42),
                                              new Rectangle(0, 0, 42, 42));
                 }
