@@ -33,8 +33,8 @@ namespace BravaTec
             {
                 req = WebRequest.Create(url);
                 req.Credentials = CredentialCache.DefaultCredentials;
-                // Five seconds. A timeout lands in the empty catch below, and the method then
-                // returns null.
+                // Five seconds. A timeout lands in the catch below, which closes any response,
+                // and the method then returns null.
                 req.Timeout = 5000;
                 res = (HttpWebResponse)req.GetResponse();
                 stream = res.GetResponseStream();
@@ -46,7 +46,8 @@ namespace BravaTec
             }
             catch (Exception)
             {
-
+                if (res != null)
+                    res.Close();
             }
             if (!string.IsNullOrEmpty(src))
             {
@@ -117,7 +118,7 @@ namespace BravaTec
         {
             if (!HasConnection())
                 return;
-            XDocument doc = LoadData(string.Format("http://forecastfox.accuweather.com/adcbin/forecastfox/locate_city.asp?location={0}", search));
+            XDocument doc = LoadData(string.Format("http://forecastfox.accuweather.com/adcbin/forecastfox/locate_city.asp?location={0}", Uri.EscapeDataString(search)));
             if (doc == null)
                 return;
 

@@ -890,9 +890,11 @@ namespace BravaTec
         }
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
             if (this.Controls != null && this.Controls.Count != 0)
             {
-                foreach (System.Windows.Forms.Control i in this.Controls)
+                foreach (System.Windows.Forms.Control i in new System.Collections.ArrayList(this.Controls))
                 {
                     i.Dispose();
                 }
