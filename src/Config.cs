@@ -39,8 +39,8 @@ namespace BravaTec
         int[] m_BorderColor = new int[] { 255, 255, 255 };
         public int[] BorderColor { get { return m_BorderColor; } set { m_BorderColor = value; } }
 
-        int m_BorderWith = 2;
-        public int BorderWidth { get { return m_BorderWith; } set { m_BorderWith = value; } }
+        int m_BorderWidth = 2;
+        public int BorderWidth { get { return m_BorderWidth; } set { m_BorderWidth = value; } }
 
         string m_FontName = "tahoma";
         public string FontName { get { return m_FontName; } set { m_FontName = value; } }
@@ -206,13 +206,13 @@ namespace BravaTec
                     Helper.configuration = (Config)ser.Deserialize(stream);
                     stream.Close();
                 }
-                using (var strea = new FileStream(Helper.executablePath + "cities.mg", FileMode.Open))
+                using (var stream = new FileStream(Helper.executablePath + "cities.mg", FileMode.Open))
                 {
                     var ser = new XmlSerializer(typeof(List<Location>));
                     // Assigned after the settings load because Cities is not stored in config.mg.
-                    Helper.configuration.Cities = (List<Location>)ser.Deserialize(strea);
+                    Helper.configuration.Cities = (List<Location>)ser.Deserialize(stream);
                     Helper.configuration.LocationCode = Helper.configuration.Cities[0].Code;
-                    strea.Close();
+                    stream.Close();
                 }
             }
 

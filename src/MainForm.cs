@@ -667,8 +667,8 @@ namespace BravaTec
             scrollDays.ForeColor = Config.ConvertArrayToColor(Helper.configuration.LeftScroll.ForeColor);
             scrollDays.Font = new Font(Helper.configuration.LeftScroll.FontName, 8, FontStyle.Bold);
             scrollDays.TextOffset = new Point(3, 9);
-            scrollDays.MouseMove += new System.Windows.Forms.MouseEventHandler(this.scroll_MouseMove);
-            scrollDays.ValueChanged += new System.EventHandler(this.scroll_ValueChanged);
+            scrollDays.MouseMove += new System.Windows.Forms.MouseEventHandler(this.scrollDays_MouseMove);
+            scrollDays.ValueChanged += new System.EventHandler(this.scrollDays_ValueChanged);
             scrollDays.Height = Screen.PrimaryScreen.Bounds.Height;
             scrollDays.Width = 14;
             scrollDays.Name = "scrollDay";
@@ -678,8 +678,8 @@ namespace BravaTec
             scrollCities.ForeColor = Config.ConvertArrayToColor(Helper.configuration.RightScroll.ForeColor);
             scrollCities.Font = new Font(Helper.configuration.RightScroll.FontName, 8 , FontStyle.Bold);
             scrollCities.TextOffset = new Point(1, 10);
-            scrollCities.MouseMove += new System.Windows.Forms.MouseEventHandler(this.scroll2_MouseMove);
-            scrollCities.ValueChanged += new System.EventHandler(this.scroll2_ValueChanged);
+            scrollCities.MouseMove += new System.Windows.Forms.MouseEventHandler(this.scrollCities_MouseMove);
+            scrollCities.ValueChanged += new System.EventHandler(this.scrollCities_ValueChanged);
             scrollCities.Height = Screen.PrimaryScreen.Bounds.Height;
             scrollCities.Width = 14;
             scrollCities.Name = "scrollCity";
@@ -776,7 +776,7 @@ namespace BravaTec
         /// <summary>
         /// A new day entry hides the overlay and rebuilds the screen for that entry.
         /// </summary>
-        private void scroll_ValueChanged(object sender, EventArgs e)
+        private void scrollDays_ValueChanged(object sender, EventArgs e)
         {
             overlayIndexShow.Visible = false;
             overlayIndexShow.SendToBack();
@@ -785,22 +785,22 @@ namespace BravaTec
 
         /// <summary>
         /// While the day scroller is dragged, the overlay shows the current entry in large text.
-        /// scroll_ValueChanged hides it again.
+        /// scrollDays_ValueChanged hides it again.
         /// </summary>
-        private void scroll_MouseMove(object sender, MouseEventArgs e)
+        private void scrollDays_MouseMove(object sender, MouseEventArgs e)
         {
             overlayIndexShow.Visible = true;
             overlayIndexShow.BringToFront();
             overlayIndexShow.Text = scrollDays.Value;
         }
 
-        private void scroll2_ValueChanged(object sender, EventArgs e)
+        private void scrollCities_ValueChanged(object sender, EventArgs e)
         {
             overlayIndexShow.Visible = false;
             overlayIndexShow.SendToBack();
             var value = scrollCities.Value;
-            // "City1" is ignored here and in scroll2_MouseMove: no location change, no reload and
-            // no overlay.
+            // "City1" is ignored here and in scrollCities_MouseMove: no location change, no reload
+            // and no overlay.
             if (value != "City1")
             {
                 // LocationCode is changed before LoadWeather runs. LoadData then rebuilds the
@@ -817,7 +817,7 @@ namespace BravaTec
             }
         }
 
-        private void scroll2_MouseMove(object sender, MouseEventArgs e)
+        private void scrollCities_MouseMove(object sender, MouseEventArgs e)
         {
             var value = scrollCities.Value;
             if (value != "City1")

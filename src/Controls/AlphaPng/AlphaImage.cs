@@ -28,11 +28,11 @@ namespace BravaTec.Controls.AlphaPng {
 
             IImagingFactory factory = CreateIImagingFactory();
             MemoryStream imageStream = (MemoryStream)assembly.GetManifestResourceStream(resourceName);
-            byte[] textBuffer = imageStream.GetBuffer();
+            byte[] imageBuffer = imageStream.GetBuffer();
 
             // GetBuffer can return more bytes than the resource holds, so only Length bytes go to
             // the factory.
-            factory.CreateImageFromBuffer(textBuffer, (uint)(imageStream.Length), BufferDisposalFlag.BufferDisposalFlagNone, out image);
+            factory.CreateImageFromBuffer(imageBuffer, (uint)(imageStream.Length), BufferDisposalFlag.BufferDisposalFlagNone, out image);
 
             return image;
         }
