@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -63,9 +62,6 @@ namespace BravaTec
         /// </summary>
         private static XDocument RemoveNamespace(XDocument doc)
         {
-            Stopwatch sw = new Stopwatch();
-            sw.Start();
-
             if (doc == null)
                 return null;
 
@@ -124,7 +120,7 @@ namespace BravaTec
 
             // An intl attribute of "0" is taken to mean no match. Any other value goes on to read
             // the location elements.
-            string hasResults = ((XElement)doc.Element("adc_database").Element("citylist")).Attribute("intl").Value;
+            string hasResults = doc.Element("adc_database").Element("citylist").Attribute("intl").Value;
 
             if (hasResults == "0")
             {

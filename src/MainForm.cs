@@ -628,7 +628,7 @@ namespace BravaTec
 
             // Throws if the configured background image cannot be opened. This bitmap is kept for
             // the life of the form and drawn on every paint.
-            background = (Bitmap)new Bitmap(Helper.configuration.BackgroundImage);
+            background = new Bitmap(Helper.configuration.BackgroundImage);
             this.miUpdate.Text = "Update(" + Helper.configuration.Cities[0].City + ")";
             currentImagePath = String.Format("{0}icons/{1}/0.png", Helper.executablePath, Helper.configuration.Icons);
             currentTodayImagePath = String.Format("{0}icons/{1}/0.png", Helper.executablePath, Helper.configuration.Icons);
@@ -647,7 +647,7 @@ namespace BravaTec
             this.overlayIndexShow.UseLabelBackColor = Helper.configuration.Overlay.UseBackColor;
             this.overlayIndexShow.Background = string.IsNullOrEmpty(Helper.configuration.Overlay.Background)
                                       ? null
-                                      : (Image)new Bitmap(Helper.configuration.Overlay.Background);
+                                      : new Bitmap(Helper.configuration.Overlay.Background);
 
             this.overlayIndexShow.BackColor = Config.ConvertArrayToColor(Helper.configuration.Overlay.BackColor);
             this.overlayIndexShow.ForeColor = Config.ConvertArrayToColor(Helper.configuration.Overlay.ForeColor);
