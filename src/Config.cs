@@ -66,14 +66,14 @@ namespace BravaTec
     /// </summary>
     public class Config
     {
-        // Application wide locationCode;
+        // Application wide location code
         string m_LocationCode = string.Empty;
         bool m_ShadowEffect;
         List<Location> m_Cities;
 
 
         /// <summary>
-        /// Weather locationCode code
+        /// Weather location code
         /// </summary>
         public string LocationCode { get { return m_LocationCode; } set { m_LocationCode = value; } }
 
